@@ -175,13 +175,13 @@ public class Main : MonoBehaviour
 			
 			ingredient.ID = i;
 			
-			// Draws until the texture is not Default, so the enum needs at least one other value
+			// Draws until the texture is not Nothing, so the enum needs at least one other value
 			// or this never ends.
 			do
 			{
 				ingredient.Texture_of_ingredient = Random_Enum<Type_of_Ingredient.Ingredient_Texture>();
 			}
-			while (ingredient.Texture_of_ingredient == Type_of_Ingredient.Ingredient_Texture.Default);
+			while (ingredient.Texture_of_ingredient == Type_of_Ingredient.Ingredient_Texture.Nothing);
 			
 			
 			
