@@ -5,14 +5,6 @@ using Xunit;
 
 public class Potion_Effect_Tests
 {
-	public static void Assert_Color(float r, float g, float b, float a, Color color)
-	{
-		Assert.Equal(r, color.r, 3);
-		Assert.Equal(g, color.g, 3);
-		Assert.Equal(b, color.b, 3);
-		Assert.Equal(a, color.a, 3);
-	}
-
 	[Fact]
 	public void Ingredient_effect_keeps_its_power_and_gets_its_opaque_colour()
 	{
@@ -21,7 +13,7 @@ public class Potion_Effect_Tests
 		Assert.Equal(Potion_Effect.Type_of_effects.Fire, effect.Type_of_effect);
 		Assert.Equal(7, effect.Power);
 		Assert.False(effect.Researched);
-		Assert_Color(1, 0.5f, 0, 1, effect.Color_of_effect);
+		Game_Test.Assert_Color(1, 0.5f, 0, 1, effect.Color_of_effect);
 		foreach (Potion_Effect.Type_of_effects type in Enum.GetValues(typeof(Potion_Effect.Type_of_effects)))
 		{
 			Assert.Equal(1, new Potion_Effect(type, 1).Color_of_effect.a);
@@ -38,7 +30,7 @@ public class Potion_Effect_Tests
 
 		Assert.Equal(new float[] { 0.2f, 0.6f }, effect.Recipe_power);
 		Assert.Equal(0, effect.Power);
-		Assert_Color(0.082f, 0.427f, 1, 1, effect.Color_of_effect);
+		Game_Test.Assert_Color(0.082f, 0.427f, 1, 1, effect.Color_of_effect);
 		Assert.Throws<IndexOutOfRangeException>(() => new Potion_Effect(Potion_Effect.Type_of_effects.Water, new float[] { 0.2f }));
 	}
 
@@ -52,7 +44,7 @@ public class Potion_Effect_Tests
 		{
 			Potion_Effect effect = new Potion_Effect((Potion_Effect.Type_of_effects)99, 5);
 
-			Assert_Color(0, 0, 0, 0, effect.Color_of_effect);
+			Game_Test.Assert_Color(0, 0, 0, 0, effect.Color_of_effect);
 			Assert.Contains("No color for effect found: 99", log.ToString());
 		}
 		finally
@@ -67,10 +59,10 @@ public class Potion_Effect_Tests
 		Type_of_Ingredient ingredient = new Type_of_Ingredient();
 		ingredient.Potion_effects.Add(new Potion_Effect(Potion_Effect.Type_of_effects.Fire, 10));
 		ingredient.Set_Main_Color();
-		Assert_Color(0.5f, 0.25f, 0, 0.5f, ingredient.Main_color);
+		Game_Test.Assert_Color(0.5f, 0.25f, 0, 0.5f, ingredient.Main_color);
 
 		ingredient.Potion_effects.Add(new Potion_Effect(Potion_Effect.Type_of_effects.Frost, 10));
 		ingredient.Set_Main_Color();
-		Assert_Color(0.75f, 0.75f, 0.5f, 1, ingredient.Main_color);
+		Game_Test.Assert_Color(0.75f, 0.75f, 0.5f, 1, ingredient.Main_color);
 	}
 }
