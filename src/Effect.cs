@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves a sprite under its own velocity and optional gravity; Create_Effects and Update hold no
-/// spawn or lifetime behavior here, so nothing is positioned or aged out yet.
+/// Moves a sprite under its own velocity and optional gravity; Create_Effects puts effects on the
+/// scene, and Update takes each one off once its life has run out.
 /// </summary>
 public class Effect : MonoBehaviour 
 {
@@ -60,11 +60,11 @@ public class Effect : MonoBehaviour
 
 	private void Update()
 	{
-		// Life keeps dropping below zero every frame; once it reaches zero the type branches are
-		// skipped.
+		// Once Life runs out the effect leaves the scene, and the type branches are skipped.
 		Life -= Time.deltaTime;
 		if(Life <= 0.0f)
 		{
+			Destroy(gameObject);
 			return;
 		}
 
@@ -92,6 +92,18 @@ public class Effect : MonoBehaviour
 		#pragma warning disable 219
 		bool _result = false;
 		#pragma warning restore 219
+		
+		// Every type of effect is a copy of the one prefab.
+		Object prefab = Resources.Load(NAME_MEAT_PIXEL);
+		if(prefab != null)
+		{
+			Effect effect = (Instantiate(prefab) as GameObject).GetComponent<Effect>();
+			effect._transform.position = position;
+			effect.Type = type;
+			effect.Life = life;
+			effect.Velocity = new Vector2(Mathf.Cos(rotation), Mathf.Sin(rotation)) * speed;
+			_result = true;
+		}
 		
 		return _result;
 	}

@@ -63,7 +63,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Empties the scene and sets time, input, screen and quit back as at the start of a run.
+		/// Empties the scene and sets time, input, screen and quit back as at the start of a run;
+		/// saved preferences are read again from their file.
 		/// </summary>
 		public static void Clear()
 		{
@@ -75,6 +76,7 @@ namespace UnityEngine
 			Input.mousePosition = new Vector3(0.0f, 0.0f, 0.0f);
 			Screen.SetResolution(1920, 1080, true);
 			Quit_requested = false;
+			PlayerPrefs.values = null;
 		}
 
 		/// <summary>

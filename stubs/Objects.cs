@@ -200,11 +200,14 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// The speaker's stand-in: it writes what it plays to the log.
+	/// </summary>
 	public class AudioSource : Behaviour
 	{
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			Debug.Log("Sound: " + clip.name + " at volume " + volumeScale);
+			Debug.Log("Sound: " + clip.name + " at volume " + volumeScale.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -65,18 +66,38 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Kept in PlayerPrefs.txt in the working folder, one "key=value" a line: read at first use,
+	/// written by Save, so that what one run saves the next one reads.
+	/// </summary>
 	public static class PlayerPrefs
 	{
-		private static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		private const string FILE = "PlayerPrefs.txt";
 
-		public static void SetInt(string key, int value) => values[key] = value;
-		public static int GetInt(string key) => GetInt(key, 0);
-		public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out int value) ? value : defaultValue;
-		public static bool HasKey(string key) => values.ContainsKey(key);
+		internal static Dictionary<string, int> values;
 
-		public static void Save()
+		private static Dictionary<string, int> Values
 		{
+			get
+			{
+				if (values == null)
+				{
+					values = new Dictionary<string, int>();
+					foreach (string line in File.Exists(FILE) ? File.ReadAllLines(FILE) : new string[0])
+					{
+						string[] pair = line.Split('=');
+						values[pair[0]] = int.Parse(pair[1]);
+					}
+				}
+				return values;
+			}
 		}
+
+		public static void SetInt(string key, int value) => Values[key] = value;
+		public static int GetInt(string key) => GetInt(key, 0);
+		public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out int value) ? value : defaultValue;
+		public static bool HasKey(string key) => Values.ContainsKey(key);
+		public static void Save() => File.WriteAllLines(FILE, Values.Select(pair => pair.Key + "=" + pair.Value));
 	}
 
 	public enum ScreenOrientation

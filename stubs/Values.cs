@@ -97,6 +97,7 @@ namespace UnityEngine
 
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
+		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
