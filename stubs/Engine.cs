@@ -49,6 +49,9 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// The key reads as pressed down during the next frame.
+		/// </summary>
 		public static void Press_Key(KeyCode key) => Input.keys_down.Add(key);
 
 		/// <summary>

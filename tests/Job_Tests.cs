@@ -106,6 +106,13 @@ public class Job_Tests : Game_Test
 		Example.Run_Command("D");
 		Assert.Contains("text \"No more ingredients!\"", Line("Debug_Text"));
 		Assert.Equal(100, Potion("Potion_right").Potion_ingredients.Count);
+		// Past full concentration the liquid is the plain average of the ingredients' colours.
+		Color average = new Color(0, 0, 0, 0);
+		for (int i = 0; i < 100; i++)
+		{
+			average += Type_At(i).Main_color / 100;
+		}
+		Assert_Color(average.r, average.g, average.b, average.a, Part<tk2dClippedSprite>(Cauldron("Potion_right"), "Skins/Sphered/Liquid").color);
 	}
 
 	[Fact]
