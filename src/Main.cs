@@ -993,6 +993,17 @@ public class Main : MonoBehaviour
 	
 	private static void Control_Mobile ()
 	{
+		if (!PC_Build ())
+		{
+			if (Input.GetMouseButtonDown (0))
+			{
+				Start_Tap ();
+			}
+			if (Input.GetMouseButtonUp (0))
+			{
+				Stop_Tap ();
+			}
+		}
 	}
 	
 	static void Send_Ingredient_Up ()
@@ -1303,9 +1314,7 @@ public class Main : MonoBehaviour
 	
 	public static bool PC_Build ()
 	{
-		// Starts as true and each branch only sets true again, so as written this always returns
-		// true.
-		bool PC_Build__flag = true;
+		bool PC_Build__flag = false;
 		
 		if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor)
 		{
