@@ -157,7 +157,7 @@ public class Main : MonoBehaviour
 	{
 		Destroy (Researched_effects);
 		Researched_effects = Instantiate (Resources.Load ("Researched_Effects")) as GameObject;
-		Researched_effects.transform.position = Ingredient_on_Scene.WORLD_POSITION_IDLE + new Vector2 (0, -0.0013f);
+		Researched_effects.transform.position = Ingredient_on_Scene.WORLD_POSITION_IDLE + new Vector2 (0, Ingredient_on_Scene.POTION_EFFECTS_DISTANCE_BETWEEN_INGREDIENT);
 		
 		
 		
@@ -187,7 +187,7 @@ public class Main : MonoBehaviour
 			
 			// Every ingredient's effect powers add up to exactly 20. Elsewhere, Power/20 gives a
 			// 0..1 share and Power*5 gives a percent.
-			int power = 20;
+			int power = Potion_Effect.MAX_INGREDIENT_POWER;
 			// Range 0.75..2.75 rounded up gives 1, 2 or 3 effects. The floor is above 0, so a
 			// result of 0 can only come from an exact draw of 0.75 rounded up, which still gives
 			// 1.
@@ -205,7 +205,7 @@ public class Main : MonoBehaviour
 				{
 					// Leaves at least 1 point for every later effect. Example: power 20 with three
 					// effects, j=0, draws 1..18, so the last two get at least 1 each.
-					power_effect = UnityEngine.Random.Range (1, 1 + power - (count_of_effects - 1 - j));
+					power_effect = UnityEngine.Random.Range (Potion_Effect.MIN_INGREDIENT_POWER, 1 + power - (count_of_effects - 1 - j));
 					power -= power_effect;
 				}
 				
@@ -270,19 +270,19 @@ public class Main : MonoBehaviour
 			effect.transform.name = effect.transform.name.Split ('(')[0]; //чтобы были портреты без приписки (Clone)
 			// Centers the icons around the container. With 3 effects the x offsets are -1, 0, 1
 			// times 0.0007.
-			effect.transform.localPosition = new Vector3 ((-(count_of_effects) * 0.5f + 0.5f + i) * 0.0007f, 0, 0);
+			effect.transform.localPosition = new Vector3 ((-(count_of_effects) * 0.5f + 0.5f + i) * Ingredient_on_Scene.POTION_EFFECTS_INTERVAL_X, 0, 0);
 			
-			float Effect_Power = ingredient_type.Potion_effects[i].Power/20f;
+			float Effect_Power = (float)ingredient_type.Potion_effects[i].Power/Potion_Effect.MAX_INGREDIENT_POWER;
 			
 			// Clamps the bar to 0.1..0.9 unless it is exactly 1, so weak effects stay visible and
 			// a single effect holding all 20 points reads as full.
-			if (Effect_Power < COUNT_OF_INGREDIENTS_NEEDED_FOR_RECIPE_KOEF)
+			if (Effect_Power < Potion_Effect.PROGRESS_BAR_MIN)
 			{
-				Effect_Power = COUNT_OF_INGREDIENTS_NEEDED_FOR_RECIPE_KOEF;
+				Effect_Power = Potion_Effect.PROGRESS_BAR_MIN;
 			}
-			else if (Effect_Power > 0.9f && Effect_Power < 1)
+			else if (Effect_Power > Potion_Effect.PROGRESS_BAR_MAX && Effect_Power < 1)
 			{
-				Effect_Power = 0.9f;
+				Effect_Power = Potion_Effect.PROGRESS_BAR_MAX;
 			}
 			
 			effect.GetComponent<Potion_Effect_on_Scene>().Update_GUI (Effect_Power, true, 0, 0);
@@ -535,7 +535,7 @@ public class Main : MonoBehaviour
 					
 					// Average share per ingredient. Example: max 60 over 10 ingredients gives
 					// 60/10/20 = 0.3.
-					float koef = (float)max/(float)count_of_reach_ingredients/20;
+					float koef = (float)max/count_of_reach_ingredients/Potion_Effect.MAX_INGREDIENT_POWER;
 					
 					// A weak effect only gets an upper limit, from 0 to a little above its share.
 					if (koef <= 0.15f)
@@ -575,7 +575,7 @@ public class Main : MonoBehaviour
 						}
 						else
 						{
-							left_value = (float)max/(float)count_of_reach_ingredients/20 - 0.05f;
+							left_value = koef - 0.05f;
 							right_value = 1;
 							
 							exit_flag = true;
@@ -608,7 +608,7 @@ public class Main : MonoBehaviour
 			GameObject effect_icon = Instantiate (Resources.Load("Potion_Effects/" + Convert.ToString (recipe.Potion_effects[i].Type_of_effect))) as GameObject;
 			effect_icon.transform.parent = potion_object.transform.FindChild("Potion_Effects");
 			effect_icon.transform.name = effect_icon.transform.name.Split ('(')[0]; //чтобы были портреты без приписки (Clone)
-			effect_icon.transform.position = potion_object.transform.position + new Vector3 ((-N * 0.5f + 0.5f + i) * 0.0007f, 0.0008f, 0);
+			effect_icon.transform.position = potion_object.transform.position + new Vector3 ((-N * 0.5f + 0.5f + i) * Ingredient_on_Scene.POTION_EFFECTS_INTERVAL_X, Ingredient_on_Scene.POTION_EFFECTS_DISTANCE_BETWEEN_BOTTLE, 0);
 			effect_icon.transform.FindChild("Unknown").gameObject.SetActive (false);
 		}
 		
@@ -686,7 +686,7 @@ public class Main : MonoBehaviour
 	            
 				
 				// Example: 120 total power, 10 ingredients, 120/20/10 = 0.6.
-				power = potion_current_effects_values[i].Power/20f/count_of_ingredients_in_potion;
+				power = (float)potion_current_effects_values[i].Power/Potion_Effect.MAX_INGREDIENT_POWER/count_of_ingredients_in_potion;
 				
 				/// лол какой костыльный, но другого пока что не придумал
 				for (int j = 0; j < recipe.Potion_effects.Count; j++)

@@ -44,7 +44,7 @@ public class Type_of_Ingredient
 
         for (int i = 0; i < 4; i++)
         {
-            rgba[i] /= 20f;
+            rgba[i] /= Potion_Effect.MAX_INGREDIENT_POWER;
         }
 
         Main_color = new Color(rgba[0], rgba[1], rgba[2], rgba[3]);
