@@ -89,9 +89,7 @@ public class Effect : MonoBehaviour
 
 	private static bool Set_Effect_Active_and_Move(Effect.Type_of_effect type, Vector2 position, float rotation, float speed, float life)
 	{
-		#pragma warning disable 219
 		bool _result = false;
-		#pragma warning restore 219
 		
 		// Every type of effect is a copy of the one prefab.
 		Object prefab = Resources.Load(NAME_MEAT_PIXEL);

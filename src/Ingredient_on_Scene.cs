@@ -192,13 +192,13 @@ public class Ingredient_on_Scene : MonoBehaviour
 				float world_y	= WORLD_POSITION_IDLE.y + (Input.mousePosition.y - Main.Tap_start_position.y) * _koef;
 				World_position_start_move	= new Vector2(world_x, world_y);
 				// Z grows with ID so ingredients keep a fixed depth order.
-				_transform.position 		= new Vector3(world_x, world_y, ((float) ID) * DEPTH_KOEF);
+				_transform.position 		= new Vector3(world_x, world_y, ID * DEPTH_KOEF);
 			}
 			else if (Position == POSITION_CURRENT_INGREDIENT && State == Moving_State.Idle) 
 			{
 				// Resets the drag origin so a later send starts from the idle point.
 				World_position_start_move = WORLD_POSITION_IDLE;
-				_transform.position = new Vector3(WORLD_POSITION_IDLE.x, WORLD_POSITION_IDLE.y, ((float) ID) * DEPTH_KOEF);
+				_transform.position = new Vector3(WORLD_POSITION_IDLE.x, WORLD_POSITION_IDLE.y, ID * DEPTH_KOEF);
 			}
 			else if(Position < 0.0f)
 			{
@@ -252,7 +252,7 @@ public class Ingredient_on_Scene : MonoBehaviour
 			// the offset is (0.001, 0.001).
 			new_world_position = WORLD_POSITION_IDLE + -WORLD_POSITION_SHIFT_HIDDEN * Position/(POSITION_CURRENT_INGREDIENT - POSITION_HIDDEN_IGREDIENTS);
 			
-			_transform.position = new Vector3(new_world_position.x, new_world_position.y, ((float) ID) * DEPTH_KOEF);
+			_transform.position = new Vector3(new_world_position.x, new_world_position.y, ID * DEPTH_KOEF);
 		}
 		else
 		{
@@ -285,7 +285,7 @@ public class Ingredient_on_Scene : MonoBehaviour
 			// reaching the target at 1; an Idle state stays at the release point.
 			new_world_position = World_position_start_move + (target_position - World_position_start_move) * Position/(POSITION_USED_INGREDIENT - POSITION_CURRENT_INGREDIENT);
 
-			_transform.position = new Vector3(new_world_position.x, new_world_position.y, ((float) ID) * DEPTH_KOEF);
+			_transform.position = new Vector3(new_world_position.x, new_world_position.y, ID * DEPTH_KOEF);
 		}
 		
 		// Potion_Effects sits at the idle point plus the down shift, wherever the ingredient
