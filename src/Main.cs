@@ -112,9 +112,9 @@ public class Main : MonoBehaviour
 	/// </summary>
 	static void Create_Potion_Effects_List ()
 	{
-		// Each pass runs i-- then i++, so i stays 0 and the loop always removes the head element
-		// until the list is empty; the same idiom clears the lists in the two methods below.
-		for (int i = 0; i < Potion_Effects_List.Count; i--, i++)
+		// i stays 0, so the loop always removes the head element until the list is empty; the
+		// same loop clears the lists in the two methods below.
+		for (int i = 0; i < Potion_Effects_List.Count; )
 		{
 			Potion_Effect.Type_of_effects effect = Potion_Effects_List [i];
 			Potion_Effects_List.Remove (effect);
@@ -163,7 +163,7 @@ public class Main : MonoBehaviour
 		
 		// Clears the list of ingredient types from the last level before it is rebuilt. The old
 		// types' counts and researched flags go with them.
-		for (int e = 0; e < Ingredient_Type_List.Count; e--, e++)
+		for (int e = 0; e < Ingredient_Type_List.Count; )
 		{
 			Type_of_Ingredient ingredient = Ingredient_Type_List [e];
 			Ingredient_Type_List.Remove (ingredient);
@@ -304,7 +304,7 @@ public class Main : MonoBehaviour
 	{
 		// Clears the list as above. Destroy is deferred to the end of the frame, so reading
 		// element [i] after it still returns the object.
-		for (int i = 0; i < Ingredients_on_scene.Count; i--, i++)
+		for (int i = 0; i < Ingredients_on_scene.Count; )
 		{
 			Destroy (Ingredients_on_scene [i]);
 
