@@ -1040,9 +1040,9 @@ public class Main : MonoBehaviour
 			float now_distance = Vector2.Distance (finish_pos, Tap_start_position);
 			// Swipe length in pixels for 0.5 cm. Example: 160 dpi gives 0.5*160/2.54, about 31.5
 			// px.
-			float left_swipe_distance = SWIPE_RADIUS * Screen_dpi/INCH_TO_CENTIMETERS;
+			float min_swipe_distance = SWIPE_RADIUS * Screen_dpi/INCH_TO_CENTIMETERS;
 			
-			if (now_distance >= left_swipe_distance)
+			if (now_distance >= min_swipe_distance)
 			{
 				float angle = Mathf.Atan2 (finish_pos.y-Tap_start_position.y, finish_pos.x-Tap_start_position.x);
 				
